@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// The base of a screen's manager. The derived Start calls Init; taps reach OnSelectedEvent.
+/// </summary>
+public abstract class GUIItemsManager : MonoBehaviour 
+{
+	#region public variables
+	public eGUI_ITEMS_MANAGER_STATE meState;
+	#endregion
+	
+	/// <summary>
+	/// Hands the taps of every GUIItem in the scene to this manager and settles it. The items are
+	/// not looked for under this object, because a screen's manager and its page can be apart,
+	/// such as "ScreenManager Option(Clone)" and "Option Page(Clone)".
+	/// </summary>
+	protected void Init()
+	{
+		foreach(GUIItem item in FindObjectsOfType(typeof(GUIItem)))
+		{
+			item._manager = this;
+		}
+		meState = eGUI_ITEMS_MANAGER_STATE.Settled;
+	}
+	
+	public abstract void OnSelectedEvent(GUIItem item);
+}
