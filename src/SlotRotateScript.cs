@@ -329,16 +329,15 @@ public class SlotRotateScript : MonoBehaviour {
 		}
 	}
 	/// <summary>
-	/// Chooses the start of the window, then starts the spin. Example: a width of 3 gives a start
+	/// Starts the spin, then chooses the start of the window. Example: a width of 3 gives a start
 	/// from 0 to 6, so values stay within 0 to 9.
 	/// </summary>
 	public void init() {
-		// Uses the _probabilityBased left from the last spin; RotateSlot only draws a new one
-		// after this line.
-		valueRandom = Random.Range(0 , 10 - _probabilityBased );
 		_slotRotate = Rotate.FIRST ;
 		time = Time.time;
 		RotateSlot ();
+		// Uses the _probabilityBased that RotateSlot has just drawn for this spin.
+		valueRandom = Random.Range(0 , 10 - _probabilityBased );
 	}
 
 	/// <summary>
