@@ -39,13 +39,12 @@ public class LoadingScreen : MonoBehaviour
 	
 	void OnGUI()
 	{
+        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loadingScreen);
 		// drawing initially loading bar and background bar
         GUI.DrawTexture(new Rect(loadingBarStartPosX * width / 426.0f, loadingBarStartPosY * height / 320.0f, 2.0f * loadingBarWidth * width / 426.0f, loadingBarHeight * height / 320.0f), loadingBarBG);
         // Bar length grows with time / loadTime, reaching loadingBarWidth at the end; the scale
         // factors map a 426 by 320 layout onto the current screen size.
         GUI.DrawTexture(new Rect(loadingBarStartPosX * width / 426.0f, loadingBarStartPosY * height / 320.0f, time / loadTime * loadingBarWidth * width / 426.0f, loadingBarHeight * height / 320.0f), loadingBar);
-        // Drawn last, so in OnGUI it paints over both bars.
-        GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), loadingScreen);
 	}
 	
 	void Update()
