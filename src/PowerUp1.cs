@@ -6,11 +6,12 @@ public class PowerUp1 : MonoBehaviour {
 	public int _noOfPowerUp1 = 5;	
 	void Awake () {
 
-		// Awake and Start both read this flag; Awake sets it first, so the bonus power-up is given
-		// at most once.
+		// Awake and Start both read this flag; Awake sets it first and saves the bonus, so Start
+		// reads it back and the bonus power-up is given at most once.
 		if ( PlayerPrefs.GetInt ("FirstLoad") == 0) {
 			_noOfPowerUp1 = PlayerPrefs.GetInt("PowerUp1") + 1;
 			PlayerPrefs .SetInt("FirstLoad" , 1);
+			SaveData();
 		}
 		else {
 			_noOfPowerUp1 = PlayerPrefs.GetInt("PowerUp1") ;
