@@ -2,6 +2,7 @@
 // with only the members that the game's scripts call. Engine.cs is the host's part.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -94,7 +95,7 @@ namespace UnityEngine
 		{
 			for (Type t = o.GetType(); t != null; t = t.BaseType)
 			{
-				foreach (var f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				{
 					object value = f.GetValue(o);
 					if (value is Object v && map.ContainsKey(v))
