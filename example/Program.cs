@@ -16,7 +16,6 @@ static class Program
 
 	static void Main()
 	{
-		Engine.Clear();
 		PlayerPrefs.SetInt("totalRestCoin", 4);
 
 		GameObject camera = new GameObject("Main Camera") { tag = "MainCamera" };
