@@ -10,13 +10,18 @@ public abstract class GUIItemsManager : MonoBehaviour
 	#endregion
 	
 	/// <summary>
-	/// Hands the taps of every GUIItem in the scene to this manager and settles it. The items are
-	/// not looked for under this object, because a screen's manager and its page can be apart,
-	/// such as "ScreenManager Option(Clone)" and "Option Page(Clone)".
+	/// Hands the taps of every active GUIItem in the scene to this manager and settles it, because
+	/// a screen's manager and its page can be apart, such as "ScreenManager Option(Clone)" and
+	/// "Option Page(Clone)". The items under this object are taken hidden too, so a button that
+	/// is shown later still reaches it.
 	/// </summary>
 	protected void Init()
 	{
 		foreach(GUIItem item in FindObjectsOfType(typeof(GUIItem)))
+		{
+			item._manager = this;
+		}
+		foreach(GUIItem item in GetComponentsInChildren<GUIItem>(true))
 		{
 			item._manager = this;
 		}

@@ -5,23 +5,26 @@ public class OptionTests : SceneTest
 {
 	static readonly string[] Items = { "OnSound", "OffSound", "OnFX", "OffFX", "back from option", "back from optionLevel", "player stats" };
 
-	// The option page and its manager are apart, as the menu makes them from two prefabs.
+	// The option page and its manager are apart, as the menu makes them from two prefabs; the
+	// manager's prefab holds the sound and FX buttons it points at, one of each pair hidden.
 	static OptionPageManage OptionScene()
 	{
 		Make<GameHandler>("Game Handler")._gameState = 2;
 		Make<GuiRotate>("Circle")._loadLevelImage = GuiRotate.CanRotate.OFF;
+		OptionPageManage option = Make<OptionPageManage>("ScreenManager Option(Clone)");
 		Transform page = new GameObject("Option Page(Clone)").transform;
 		for (int i = 0; i < Items.Length; i++)
 		{
 			GUIItemButton item = Make<GUIItemButton>(Items[i]);
 			item._area = new Rect(0, 50 * i, 100, 40);
-			item.transform.parent = page;
+			item.transform.parent = i < 4 ? option.transform : page;
 		}
-		OptionPageManage option = Make<OptionPageManage>("ScreenManager Option(Clone)");
 		option._soundOn = GameObject.Find("OnSound").transform;
 		option._soundOff = GameObject.Find("OffSound").transform;
 		option._fxOn = GameObject.Find("OnFX").transform;
 		option._fxOff = GameObject.Find("OffFX").transform;
+		option._soundOff.gameObject.SetActive(false);
+		option._fxOff.gameObject.SetActive(false);
 		option._mainPageScreen = Prefab("main page").transform;
 		option._statsPageScreen = Prefab("stats page").transform;
 		option._pauseImage = Prefab("pause image").transform;
@@ -42,20 +45,28 @@ public class OptionTests : SceneTest
 		Run(1);
 		Assert.Equal(eEXTERNAL_REQ_TYPE.Show_Banner_Bottom_Ads, ExternalInterfaceHandler.Instance._banner);
 		TapItem("OnSound");
-		TapItem("OnFX");
 		Run(1);
 		Assert.Equal(1, PlayerPrefs.GetInt("sound"));
-		Assert.Equal(1, PlayerPrefs.GetInt("fx"));
-		Assert.Equal(2, Count("click(Clone)"));
 		Assert.False(option._soundOn.gameObject.activeSelf);
 		Assert.True(option._soundOff.gameObject.activeSelf);
-		Assert.False(option._fxOn.gameObject.activeSelf);
 		Assert.Equal(0f, AudioListener.volume);
 		TapItem("OffSound");
 		Run(1);
 		Assert.Equal(0, PlayerPrefs.GetInt("sound"));
 		Assert.True(option._soundOn.gameObject.activeSelf);
+		Assert.False(option._soundOff.gameObject.activeSelf);
 		Assert.Equal(1f, AudioListener.volume);
+		TapItem("OnFX");
+		Run(1);
+		Assert.Equal(1, PlayerPrefs.GetInt("fx"));
+		Assert.False(option._fxOn.gameObject.activeSelf);
+		Assert.True(option._fxOff.gameObject.activeSelf);
+		TapItem("OffFX");
+		Run(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("fx"));
+		Assert.True(option._fxOn.gameObject.activeSelf);
+		Assert.False(option._fxOff.gameObject.activeSelf);
+		Assert.Equal(4, Count("click(Clone)"));
 		TapItem("back from option");
 		Assert.Equal(eEXTERNAL_REQ_TYPE.Hide_Banner_Ads, ExternalInterfaceHandler.Instance._banner);
 		Assert.Equal(GuiRotate.CanRotate.ON, GameObject.Find("Circle").GetComponent<GuiRotate>()._loadLevelImage);

@@ -191,6 +191,19 @@ namespace UnityEngine
 		{
 			return m_gameObject.GetComponent<T>();
 		}
+
+		/// <summary>The components of type T on this object and all under it.</summary>
+		public T[] GetComponentsInChildren<T>(bool includeInactive)
+		{
+			List<T> found = new List<T>();
+			if (includeInactive || m_gameObject.activeInHierarchy)
+				foreach (Component c in m_gameObject.m_components)
+					if (c is T t)
+						found.Add(t);
+			foreach (Transform child in transform.m_children)
+				found.AddRange(child.GetComponentsInChildren<T>(includeInactive));
+			return found.ToArray();
+		}
 	}
 
 	public class Behaviour : Component
