@@ -83,10 +83,11 @@ public class OptionPageManage : GUIItemsManager {
 
 
             // In-level variant: it tears down the level option screen and shows the pause image
-            // instead of the main page.
+            // instead of the main page, leaving the options state as Escape does.
             if(item.name == "back from optionLevel")
             {
                 hideOption();   
+                GameHandler.instance._gameState = 2;
             }
 
             if(item.name == "player stats")
@@ -229,9 +230,8 @@ public class OptionPageManage : GUIItemsManager {
             }
 
 
-            // This state-4 check runs in every scene and has no interval check, so it repeats each
-            // frame the key is held.
-            if (GameObject.Find("Game Handler").GetComponent<GameHandler>()._gameState == 4)
+            // This state-4 check runs in every scene, once per interval like the checks above.
+            if (GameObject.Find("Game Handler").GetComponent<GameHandler>()._gameState == 4 && Time.timeSinceLevelLoad - GameObject.Find("Game Handler").GetComponent<GameHandler>()._time > GameObject.Find("Game Handler").GetComponent<GameHandler>()._timeInterval)
             {
                 GameObject.Find("Game Handler").GetComponent<GameHandler>()._time = Time.timeSinceLevelLoad;
                 {

@@ -92,8 +92,10 @@ public class OptionTests : SceneTest
 	{
 		OptionScene();
 		Run(1);
+		GameHandler.instance._gameState = 4;
 		TapItem("back from optionLevel");
 		Assert.Equal(1, Count("pause image(Clone)"));
+		Assert.Equal(2, GameHandler.instance._gameState);
 		TapItem("player stats");
 		Assert.Equal(0, Count("ScreenManager Option(Clone)") + Count("Option Page(Clone)"));
 		Assert.Equal(1, Count("stats page(Clone)"));
@@ -133,6 +135,16 @@ public class OptionTests : SceneTest
 		Run(1);
 		Assert.Equal(1, Count("pause image(Clone)"));
 		Assert.Equal(1, GameHandler.instance._gameState);
+		Engine.SetLoadedLevel(1);
+		GameHandler.instance._gameState = 4;
+		Engine.HoldKey(KeyCode.Escape);
+		Run(1);
+		Assert.Equal(1, Count("pause image(Clone)"));
+		Run(20);
+		Engine.HoldKey(KeyCode.Escape);
+		Run(1);
+		Assert.Equal(2, Count("pause image(Clone)"));
+		Assert.Equal(2, GameHandler.instance._gameState);
 	}
 
 	[Fact]
