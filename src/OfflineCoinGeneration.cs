@@ -144,7 +144,6 @@ public class OfflineCoinGeneration : MonoBehaviour {
 
 		}
 		else {
-			totalCoinGeneration = totalCoinGeneration;
 			if ( GameObject.Find("CoinGenerationCheck(Clone)").GetComponent<CoinGenerationCheck>()._offlineCoinGenerationCheckPopUp == 0){
 				
 				Instantiate(_offlineCoinGenerationTexture , Vector3.zero,  Quaternion.identity );
