@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class NewBehaviourScript : MonoBehaviour 
 {
-	private float mfFastInterval;
+	private float mfLastInterval;
 	private int miFrames;
 	public float fps;
 	public float _UpdateInterval = 0.5f;
@@ -24,7 +24,7 @@ public class NewBehaviourScript : MonoBehaviour
 	    Application.targetFrameRate = 60;
     	QualitySettings.antiAliasing = 4;
 		// Real time is used so the counter keeps measuring even when Time.timeScale changes.
-		this.mfFastInterval = Time.realtimeSinceStartup;
+		this.mfLastInterval = Time.realtimeSinceStartup;
 		this.miFrames 	    = 0;
 	}
 	
@@ -44,13 +44,13 @@ public class NewBehaviourScript : MonoBehaviour
 		float time = Time.realtimeSinceStartup;
 		
 		// Interval ended - update GUI text and start new interval
-		if(time > this.mfFastInterval + _UpdateInterval)
+		if(time > this.mfLastInterval + _UpdateInterval)
 		{
 			// Frames counted over the elapsed interval, e.g. 30 frames in 0.5 seconds gives 60
 			// fps.
-			this.fps = miFrames / (time - mfFastInterval);
+			this.fps = miFrames / (time - mfLastInterval);
 			this.miFrames = 0;
-			this.mfFastInterval = time;
+			this.mfLastInterval = time;
 		}
 	}
 }
