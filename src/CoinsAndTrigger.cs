@@ -41,7 +41,7 @@ public class CoinsAndTrigger : MonoBehaviour
 	
 	public bool coinControls = true;
 	
-	private bool destroyTabHereGameObjectDestoy;
+	private bool tabHereHidden;
 	
 	private float time;
     public GameObject _coinAddedAudio;
@@ -77,7 +77,7 @@ public class CoinsAndTrigger : MonoBehaviour
 		{
 			_tabHere.gameObject.SetActive(true);
 			time = Time.time;
-			destroyTabHereGameObjectDestoy = false;
+			tabHereHidden = false;
 		}
 		if(_coinControls == ActiveControl.ACTIVE)
 		{
@@ -123,10 +123,10 @@ public class CoinsAndTrigger : MonoBehaviour
 							time = Time.time;
 							// The hint is hidden only if no offline-generation popup clone is
 							// present.
-							if(!destroyTabHereGameObjectDestoy && GameObject.Find("coin Offline generationIn Limit(Clone)") == null)
+							if(!tabHereHidden && GameObject.Find("coin Offline generationIn Limit(Clone)") == null)
 							{
 								_tabHere.gameObject.SetActive(false);
-								destroyTabHereGameObjectDestoy = true;
+								tabHereHidden = true;
 							}
 							// A coin drops only when active coins remain, the total supply is
 							// above zero and controls are enabled; each drop spends one of each.
